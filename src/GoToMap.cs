@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GoToMap : MonoBehaviour
+{
+    private void OnMouseDown()
+    {
+        Application.LoadLevel("Map");
+    }
+}
