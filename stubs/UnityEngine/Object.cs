@@ -93,7 +93,7 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			active = value;
-			if (value && Host.inFrame) Host.Wake(this);
+			if (value) Host.Wake(this);
 		}
 
 		public T AddComponent<T>() where T : Component
