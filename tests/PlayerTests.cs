@@ -601,8 +601,6 @@ public class PlayerTests : World
 	[Fact]
 	public void Hawk_waits_follows_the_player_and_strikes_the_enemy_that_check_finds()
 	{
-		PlayerPrefs.SetInt("Hawk", 1);
-		PlayerPrefs.SetInt("MaxMana", 20);
 		Player();
 		CastingSpells cast = player.GetComponent<CastingSpells>();
 		Frames(2);

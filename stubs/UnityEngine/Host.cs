@@ -84,7 +84,7 @@ namespace UnityEngine
 			frame++;
 		}
 
-		/// <summary>Starts anew: no objects, time 0, no keys held, empty PlayerPrefs, no level.</summary>
+		/// <summary>Starts anew: no objects, time 0, no keys held, empty PlayerPrefs, no levels.</summary>
 		public static void Reset()
 		{
 			foreach (GameObject go in objects.ToArray()) DestroyNow(go);
@@ -98,6 +98,7 @@ namespace UnityEngine
 			Input.upAt.Clear();
 			PlayerPrefs.Clear();
 			AudioSource.playedAtPoint.Clear();
+			Levels = new string[0];
 			Application.loadedLevel = 0;
 			Application.loadedLevelName = "";
 			HasQuit = false;
