@@ -47,10 +47,11 @@ public int Page;
         OctoBoss();
     }
     
-    // Below progress 3 the coroutine is started again every frame while canClick is true, so
-    // several copies can run at once and each re-arms the button after its 2 second wait.
-    if (Page <3 && canClick == true)
+    // Below progress 3 the coroutine is started once for each accepted click (the button clears
+    // Click); canClick stays false until its 2 second wait is over.
+    if (Page <3 && canClick == true && GameObject.Find("Button").GetComponent<BookButton>().Click == false)
     {
+         canClick = false;
          StartCoroutine(PageActive());
     }
     

@@ -99,10 +99,12 @@ public class ChestScript : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Check only ever sets allowed; several lock flags may be set at once and any satisfied one
-	/// unlocks.
+	/// Check clears allowed, then sets it again if the player can open; several lock flags may be
+	/// set at once and any satisfied one unlocks.
 	/// </summary>
 	public void Check(){
+		allowed = false;
+		Eplane.renderer.enabled = false;
 		if (Locked && Player.GetComponent<PlayerStats>().Keys >= 1) {
 			allowed = true;
 			Eplane.renderer.enabled = true;

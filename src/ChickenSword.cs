@@ -41,6 +41,7 @@ public class ChickenSword : MonoBehaviour
                 int num = UnityEngine.Random.Range(0, this.chickenlength);
                 this.Sonic.particleEmitter.emit = true;
                 AudioSource.PlayClipAtPoint(this.chicken[num], base.transform.position, 1f);
+                base.StopAllCoroutines();
                 base.StartCoroutine(this.delay());
             }
             if (this.playerMove.melee1w)
@@ -48,14 +49,14 @@ public class ChickenSword : MonoBehaviour
                 int num2 = UnityEngine.Random.Range(0, this.chickenlength);
                 this.Sonic.particleEmitter.emit = true;
                 AudioSource.PlayClipAtPoint(this.chicken[num2], base.transform.position, 1f);
+                base.StopAllCoroutines();
                 base.StartCoroutine(this.delay());
             }
         }
     }
 
     /// <summary>
-    /// Turns emission off one second later; overlapping coroutines each switch it off at their own
-    /// end.
+    /// Turns emission off one second after the latest attack; each attack stops the earlier wait.
     /// </summary>
     private IEnumerator delay()
     {

@@ -46,9 +46,12 @@ public class EnemyStatsTUT : MonoBehaviour
 
     public void TakeDamageEnemy(int DAMrecieved)
     {
-        // DEF is subtracted without a floor, so a hit weaker than DEF gives negative damage and
-        // heals, for example 3 against DEF 5 adds 2 HP.
+        // DEF is subtracted with a floor of 0, so a hit weaker than DEF does no damage.
         int num = DAMrecieved - this.DEF;
+        if (num < 0)
+        {
+            num = 0;
+        }
         this.HP -= num;
     }
 

@@ -92,7 +92,10 @@ public class Hawk : MonoBehaviour {
 
 	void Check () {
 		// Takes whichever object FindGameObjectWithTag returns first for "Enemy", not the nearest
-		// one.
-		AttackTarget = GameObject.FindGameObjectWithTag("Enemy").transform;
+		// one; with no enemy the target stays as it was.
+		GameObject enemy = GameObject.FindGameObjectWithTag("Enemy");
+		if (enemy != null) {
+			AttackTarget = enemy.transform;
+		}
 	}
 }

@@ -19,6 +19,7 @@ public class LevelingUpPlayerPref : MonoBehaviour {
 		}else{
 			PlayerPrefs.SetInt("lvl",1);
 		}
+		EXPmod = 1f + .2f * (LVL - 1); // the multiple isn't saved, so it is worked out again from the lvl: 20% more for each level past 1
 	}
 	void Update(){
 		if(Input.GetKey(KeyCode.UpArrow)){ // for easier testing you can just hold up arrow to gain exp

@@ -435,7 +435,9 @@ public class MenuTests : World
 		Frames(100);
 		ClickBook();
 		Assert.Equal(2, book.currPage);
+		Frames(101);
 		ClickBook();
+		Frames(101);
 		ClickBook();
 		Frames();
 		Assert.Equal("Map", Application.loadedLevelName);
@@ -545,6 +547,7 @@ public class MenuTests : World
 		Host.Press(KeyCode.E);
 		chest.SendMessage("OnTriggerStay", player.collider);
 		Host.Release(KeyCode.E);
+		enemy.SendMessage("TakeDamageEnemy", 0);
 		enemy.SendMessage("TakeDamageEnemy", 4);
 		enemy.SendMessage("TakeDamageEnemySpell", 2);
 		Frames(3);
@@ -620,11 +623,7 @@ public class MenuTests : World
 		Host.Levels = new[] { "Debug" };
 		Application.LoadLevel("Debug");
 		Frames();
-		LevelingUpPlayerPref tool = Add<LevelingUpPlayerPref>("Tool");
-		tool.EXPtxt = Add<GUIText>("Exp");
-		tool.LVLtxt = Add<GUIText>("Lvl");
-		tool.DEBUG = Add<GUIText>("Debug");
-		Frames();
+		LevelingUpPlayerPref tool = LevelTool();
 		Assert.Equal(new[] { 0, 1 }, new[] { PlayerPrefs.GetInt("exp"), PlayerPrefs.GetInt("lvl") });
 		Host.Press(KeyCode.UpArrow);
 		while (PlayerPrefs.GetInt("exp") < 100) Frames();
@@ -633,10 +632,26 @@ public class MenuTests : World
 		Assert.Equal("Exp = " + PlayerPrefs.GetInt("exp"), tool.EXPtxt.text);
 		Assert.Equal(new[] { "LV = 2", "level up" }, new[] { tool.LVLtxt.text, tool.DEBUG.text });
 		Assert.Equal(1.2f, tool.EXPmod, 3);
+		PlayerPrefs.SetInt("exp", 230);
+		Application.LoadLevel("Debug");
+		Frames();
+		tool = LevelTool();
+		Frames();
+		Assert.Equal(new[] { 2, 230 }, new[] { PlayerPrefs.GetInt("lvl"), PlayerPrefs.GetInt("exp") });
 		Tap(KeyCode.S);
 		Assert.Equal("Saving", tool.DEBUG.text);
 		Tap(KeyCode.D);
 		Assert.False(PlayerPrefs.HasKey("exp"));
 		Assert.Null(GameObject.Find("Tool"));
+	}
+
+	static LevelingUpPlayerPref LevelTool()
+	{
+		LevelingUpPlayerPref tool = Add<LevelingUpPlayerPref>("Tool");
+		tool.EXPtxt = Add<GUIText>("Exp");
+		tool.LVLtxt = Add<GUIText>("Lvl");
+		tool.DEBUG = Add<GUIText>("Debug");
+		Frames();
+		return tool;
 	}
 }

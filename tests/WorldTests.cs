@@ -40,7 +40,9 @@ public class WorldTests : World
 		PlayerPrefs.SetInt("Keys", 1);
 		Player();
 		ChestScript chest = Chest(locked: true);
+		ChestScript other = Chest(locked: true);
 		Frames(2);
+		player.SendMessage("OnTriggerEnter", other.collider);
 		player.SendMessage("OnTriggerEnter", chest.collider);
 		Assert.True(chest.allowed && chest.Eplane.renderer.enabled);
 		Host.Press(KeyCode.E);
@@ -56,6 +58,11 @@ public class WorldTests : World
 		Assert.True(chest.Eplane == null);
 		Assert.Equal(3, Count("Common(Clone)") + Count("Uncommon(Clone)") + Count("Rare(Clone)"));
 		Assert.Equal(2f, GameObject.Find(chest.Loot2.name + "(Clone)").transform.position.z, 3);
+		player.SendMessage("OnTriggerEnter", other.collider);
+		Host.Press(KeyCode.E);
+		other.SendMessage("OnTriggerStay", player.collider);
+		Assert.False(other.Looted);
+		Assert.Equal(0, Stats.Keys);
 	}
 
 	[Fact]

@@ -203,6 +203,11 @@ namespace UnityEngine
 			return c;
 		}
 
+		public void StopAllCoroutines()
+		{
+			foreach (Coroutine c in routines) c.done = true;
+		}
+
 		public static void print(object message) { Debug.Log(message); }
 	}
 
