@@ -636,7 +636,6 @@ public class MenuTests : World
 		Application.LoadLevel("Debug");
 		Frames();
 		tool = LevelTool();
-		Frames();
 		Assert.Equal(new[] { 2, 230 }, new[] { PlayerPrefs.GetInt("lvl"), PlayerPrefs.GetInt("exp") });
 		Tap(KeyCode.S);
 		Assert.Equal("Saving", tool.DEBUG.text);
